@@ -79,7 +79,6 @@ namespace AxWMPLib
         internal const int STATE_PLAYING = 3;
         internal const int STATE_MEDIA_ENDED = 8;
 
-        private readonly object m_Sync = new object();
         private readonly Stopwatch m_Clock = Stopwatch.StartNew();
         private readonly System.Windows.Forms.Timer m_EndTimer = new System.Windows.Forms.Timer();
         private readonly PlayerSettings m_Settings = new PlayerSettings();
@@ -102,7 +101,7 @@ namespace AxWMPLib
 
         public PlayerMedia currentMedia
         {
-            get { lock (m_Sync) { return m_Media; } }
+            get { return m_Media; }
         }
 
         public PlayerSettings settings => m_Settings;
@@ -119,57 +118,43 @@ namespace AxWMPLib
                 {
                     duration = file.Properties.Duration.TotalSeconds;
                 }
-                lock (m_Sync)
-                {
-                    m_Url = value;
-                    m_Media = new PlayerMedia(duration);
-                    m_AnchorPosition = 0.0;
-                }
+                m_Url = value;
+                m_Media = new PlayerMedia(duration);
+                m_AnchorPosition = 0.0;
                 ChangeState(STATE_PLAYING, 1.0, false);
             }
         }
 
         internal double GetPosition()
         {
-            lock (m_Sync)
+            if (m_State != STATE_PLAYING || m_Media == null)
             {
-                if (m_State != STATE_PLAYING || m_Media == null)
-                {
-                    return m_AnchorPosition;
-                }
-                double pos = m_AnchorPosition + m_Rate * (m_Clock.Elapsed.TotalSeconds - m_AnchorTime);
-                return Math.Max(0.0, Math.Min(m_Media.duration, pos));
+                return m_AnchorPosition;
             }
+            double pos = m_AnchorPosition + m_Rate * (m_Clock.Elapsed.TotalSeconds - m_AnchorTime);
+            return Math.Max(0.0, Math.Min(m_Media.duration, pos));
         }
 
         internal void Seek(double position)
         {
-            lock (m_Sync)
-            {
-                double limit = (m_Media != null) ? m_Media.duration : 0.0;
-                m_AnchorPosition = Math.Max(0.0, Math.Min(limit, position));
-                m_AnchorTime = m_Clock.Elapsed.TotalSeconds;
-            }
+            double limit = (m_Media != null) ? m_Media.duration : 0.0;
+            m_AnchorPosition = Math.Max(0.0, Math.Min(limit, position));
+            m_AnchorTime = m_Clock.Elapsed.TotalSeconds;
         }
 
         // Freezes the position at its current value, applies the new state and rate, and reports
-        // the change. A null rate keeps the current one. Does nothing while no
-        // media is open.
+        // the change. A null rate keeps the current one. Does nothing while no media is open.
         internal void ChangeState(int newState, double? rate, bool rewind)
         {
-            bool changed;
-            lock (m_Sync)
+            if (m_Media == null)
             {
-                if (m_Media == null)
-                {
-                    return;
-                }
-                m_AnchorPosition = rewind ? 0.0 : GetPosition();
-                m_AnchorTime = m_Clock.Elapsed.TotalSeconds;
-                m_Rate = rate ?? m_Rate;
-                changed = (m_State != newState);
-                m_State = newState;
+                return;
             }
+            m_AnchorPosition = rewind ? 0.0 : GetPosition();
+            m_AnchorTime = m_Clock.Elapsed.TotalSeconds;
+            m_Rate = rate ?? m_Rate;
+            bool changed = (m_State != newState);
+            m_State = newState;
             if (changed)
             {
                 ReportState(newState);
@@ -178,28 +163,22 @@ namespace AxWMPLib
 
         private void ReportState(int newState)
         {
-            lock (m_Sync)
-            {
-                m_EndTimer.Enabled = (m_State == STATE_PLAYING);
-            }
+            m_EndTimer.Enabled = (m_State == STATE_PLAYING);
             PlayStateChange?.Invoke(this, new _WMPOCXEvents_PlayStateChangeEvent(newState));
         }
 
         private void OnEndTimerTick(object sender, EventArgs e)
         {
-            lock (m_Sync)
+            if (m_State != STATE_PLAYING || m_Media == null || m_Rate <= 0.0
+                || GetPosition() < m_Media.duration)
             {
-                if (m_State != STATE_PLAYING || m_Media == null || m_Rate <= 0.0
-                    || GetPosition() < m_Media.duration)
-                {
-                    return;
-                }
-                m_AnchorPosition = 0.0;
-                m_AnchorTime = m_Clock.Elapsed.TotalSeconds;
-                m_Rate = 1.0;
-                m_State = STATE_STOPPED;
-                m_EndTimer.Enabled = false;
+                return;
             }
+            m_AnchorPosition = 0.0;
+            m_AnchorTime = m_Clock.Elapsed.TotalSeconds;
+            m_Rate = 1.0;
+            m_State = STATE_STOPPED;
+            m_EndTimer.Enabled = false;
             PlayStateChange?.Invoke(this, new _WMPOCXEvents_PlayStateChangeEvent(STATE_MEDIA_ENDED));
             PlayStateChange?.Invoke(this, new _WMPOCXEvents_PlayStateChangeEvent(STATE_STOPPED));
         }
