@@ -601,9 +601,9 @@ namespace ViewSign_Console
             try
             {
                 m_bSatrtMoving = true;
-                // The negated grab point, less the frame border, is stored so that MouseMove can
-                // add it to the screen cursor position to get the new Location.
-                m_ptStartMove = new Point(-e.X - SystemInformation.FrameBorderSize.Width, -e.Y - SystemInformation.FrameBorderSize.Height);
+                // The negated grab point, less the title box's position in the form, is stored so
+                // that MouseMove can add it to the screen cursor position to get the new Location.
+                m_ptStartMove = new Point(-e.X - pictureBox_Title.Left, -e.Y - pictureBox_Title.Top);
             }
             catch (Exception exc)
             {

@@ -120,8 +120,7 @@ namespace AxWMPLib
                 }
                 m_Url = value;
                 m_Media = new PlayerMedia(duration);
-                m_AnchorPosition = 0.0;
-                ChangeState(STATE_PLAYING, 1.0, false);
+                ChangeState(STATE_PLAYING, 1.0, true);
             }
         }
 

@@ -82,9 +82,12 @@ namespace ViewSign_Console.Tests
         {
             Click(Pic("Prev"));
             Assert.Equal(CLIP1, m_Player.URL);
+            Click(Pic("Forward"));
+            Pump(300);
             Click(Pic("Next"));
             Assert.Equal(CLIP2, m_Player.URL);
             Assert.Equal(30, m_Player.currentMedia.duration, 1);
+            Assert.True(m_Player.Ctlcontrols.currentPosition < 1);
             Click(Pic("Next"));
             Assert.Equal(CLIP2, m_Player.URL);
             Click(Pic("Prev"));

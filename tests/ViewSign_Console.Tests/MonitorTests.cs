@@ -199,8 +199,7 @@ namespace ViewSign_Console.Tests
             Cursor.Position = new Point(500, 300);
             Drag(title, 45, 12);
             Call(title, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 45, 12, 0));
-            Size border = SystemInformation.FrameBorderSize;
-            Assert.Equal(new Point(500 - 40 - border.Width, 300 - 10 - border.Height), monitor.Location);
+            Assert.Equal(new Point(500 - 40 - title.Left, 300 - 10 - title.Top), monitor.Location);
 
             Rectangle normal = monitor.Bounds;
             Call(title, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 45, 12, 0));
