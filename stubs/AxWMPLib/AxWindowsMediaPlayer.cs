@@ -173,13 +173,8 @@ namespace AxWMPLib
             {
                 return;
             }
-            m_AnchorPosition = 0.0;
-            m_AnchorTime = m_Clock.Elapsed.TotalSeconds;
-            m_Rate = 1.0;
-            m_State = STATE_STOPPED;
-            m_EndTimer.Enabled = false;
-            PlayStateChange?.Invoke(this, new _WMPOCXEvents_PlayStateChangeEvent(STATE_MEDIA_ENDED));
-            PlayStateChange?.Invoke(this, new _WMPOCXEvents_PlayStateChangeEvent(STATE_STOPPED));
+            ChangeState(STATE_MEDIA_ENDED, 1.0, true);
+            ChangeState(STATE_STOPPED, null, true);
         }
 
         protected override void Dispose(bool disposing)
