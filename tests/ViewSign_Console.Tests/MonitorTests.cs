@@ -27,15 +27,28 @@ namespace ViewSign_Console.Tests
 
         private Monitor Open(int x = 100, int y = 100, int width = 583, int height = 441, bool reverse = false)
         {
-            Monitor monitor = ShowMonitor(new Point(x, y), new Size(width, height), reverse);
+            Properties.Settings.Default.Wnd_Monitor_Maximized = false;
+            Properties.Settings.Default.WndPos_Monitor_Maximized = Point.Empty;
+            Properties.Settings.Default.WndPos_Monitor = new Point(x, y);
+            Properties.Settings.Default.WndSize_Monitor = new Size(width, height);
+            Properties.Settings.Default.MonitorReverseChecked = reverse;
+            Monitor monitor = new Monitor();
             m_Forms.Add(monitor);
+            monitor.Show();
+            Pump(300);
             return monitor;
         }
 
         private Form Block(Rectangle bounds, Color color)
         {
-            Form form = ShowBlock(bounds, color);
+            Form form = new Form();
             m_Forms.Add(form);
+            form.FormBorderStyle = FormBorderStyle.None;
+            form.StartPosition = FormStartPosition.Manual;
+            form.Bounds = bounds;
+            form.BackColor = color;
+            form.Show();
+            Pump(300);
             return form;
         }
 

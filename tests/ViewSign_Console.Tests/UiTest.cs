@@ -93,31 +93,6 @@ namespace ViewSign_Console.Tests
             return Field<Dictionary<PictureBox, Image>>(owner, name);
         }
 
-        public static Form ShowBlock(Rectangle bounds, Color color)
-        {
-            Form form = new Form();
-            form.FormBorderStyle = FormBorderStyle.None;
-            form.StartPosition = FormStartPosition.Manual;
-            form.Bounds = bounds;
-            form.BackColor = color;
-            form.Show();
-            Pump(300);
-            return form;
-        }
-
-        public static Monitor ShowMonitor(Point pos, Size size, bool reverse = false)
-        {
-            Properties.Settings.Default.Wnd_Monitor_Maximized = false;
-            Properties.Settings.Default.WndPos_Monitor_Maximized = Point.Empty;
-            Properties.Settings.Default.WndPos_Monitor = pos;
-            Properties.Settings.Default.WndSize_Monitor = size;
-            Properties.Settings.Default.MonitorReverseChecked = reverse;
-            Monitor monitor = new Monitor();
-            monitor.Show();
-            Pump(300);
-            return monitor;
-        }
-
         /// <summary>
         /// Writes a silent 8 kHz, 16-bit mono WAV file of the given length.
         /// </summary>
