@@ -242,13 +242,14 @@ namespace ViewSign_Console
 
                 // A Windows Forms timer ticks on the UI thread, so the handler can touch the
                 // controls directly. It is not stored in a field and runs for the life of the
-                // form.
+                // form: it is released when the player is.
                 Timer timer1 = new Timer();
                 // Refreshes once per second, which matches the whole-second position used in
                 // SetPlayStatusCursor.
                 timer1.Interval = (1 * 1000);
                 timer1.Tick += new EventHandler(timer1_Tick);
                 timer1.Enabled = true;
+                m_Player.Disposed += (sender, e) => timer1.Dispose();
             }
             catch (Exception ex)
             {

@@ -210,6 +210,16 @@ namespace ViewSign_Console
                 }
 
                 rc = AdjustSizeByRatio((int)message.WParam, rc);
+                // A drag led by the width can leave the height under the minimum on a wide display.
+                // The minimum height then leads and the width follows the ratio.
+                if (rc.bottom - rc.top < MIN_WINDOW_HEIGHT)
+                {
+                    var szMin = AdjustSizeByRatio(WMSZ_BOTTOM, new Size(0, MIN_WINDOW_HEIGHT));
+                    rc.left = bResizeLeft ? rc.left : rc.right - szMin.Width;
+                    rc.right = rc.left + szMin.Width;
+                    rc.top = bResizeTop ? rc.top : rc.bottom - szMin.Height;
+                    rc.bottom = rc.top + szMin.Height;
+                }
                 // The rectangle is written back into the message's buffer, which is what changes
                 // the size the system applies. Passing false is fine because RECT owns no
                 // pointers.
@@ -337,16 +347,19 @@ namespace ViewSign_Console
         {
             try
             {
+                // A minimized window lies off the screen at a tiny size, so its normal bounds are
+                // stored instead.
+                Rectangle bounds = (WindowState == FormWindowState.Minimized) ? RestoreBounds : Bounds;
                 // While maximized, only the position is stored. The normal size saved before
                 // maximizing is kept for restoring.
                 if (Properties.Settings.Default.Wnd_Monitor_Maximized)
                 {
-                    Properties.Settings.Default.WndPos_Monitor_Maximized = this.Location;
+                    Properties.Settings.Default.WndPos_Monitor_Maximized = bounds.Location;
                 }
                 else
                 {
-                    Properties.Settings.Default.WndPos_Monitor = this.Location;
-                    Properties.Settings.Default.WndSize_Monitor = this.Size;
+                    Properties.Settings.Default.WndPos_Monitor = bounds.Location;
+                    Properties.Settings.Default.WndSize_Monitor = bounds.Size;
                 }
 
                 Properties.Settings.Default.MonitorReverseChecked = checkBox_Reverse.Checked;
@@ -380,7 +393,11 @@ namespace ViewSign_Console
                         gc.CopyFromScreen(new Point(m_rectPenDisp.Left, m_rectPenDisp.Top), new Point(0, 0),
                             new Size(m_rectPenDisp.Width, m_rectPenDisp.Height));
                     }
+                    // The frame being replaced is released, or each tick would leave a
+                    // screen-sized bitmap behind.
+                    var imgPrev = pictureBox_Monitor.Image;
                     pictureBox_Monitor.Image = bmp;
+                    imgPrev?.Dispose();
                 }
             }
             catch (Exception exc)

@@ -73,12 +73,16 @@ namespace ViewSign_Console.Tests
             Monitor first = Open(0, 0, 0, 0);
             Assert.Equal(new Size(583, 441), Properties.Settings.Default.WndSize_Monitor);
             Assert.Equal(first.Location, Properties.Settings.Default.WndPos_Monitor);
+            // Each open window captures a whole screen every second, which under Mono takes
+            // long enough that several at once keep the message loop from ever running dry.
+            first.Dispose();
 
             Monitor later = Open(200, 150, 700, 500, true);
             Assert.Equal(new Point(200, 150), later.Location);
             Assert.Equal(700, later.Width);
             Assert.Equal(RatioHeight(later, 700, MAIN), later.Height);
             Assert.True(Field<CheckBox>(later, "checkBox_Reverse").Checked);
+            later.Dispose();
 
             Properties.Settings.Default.Wnd_Monitor_Maximized = true;
             Properties.Settings.Default.WndPos_Monitor_Maximized = new Point(1400, 50);
@@ -104,8 +108,11 @@ namespace ViewSign_Console.Tests
             Assert.Equal(PEN.Size, Preview(monitor).Size);
             Assert.Equal(Color.Red.ToArgb(), Preview(monitor).GetPixel(350, 250).ToArgb());
 
+            Bitmap first = Preview(monitor);
             block.BackColor = Color.Blue;
             WaitUntil(() => Preview(monitor).GetPixel(350, 250).ToArgb() == Color.Blue.ToArgb(), 2500);
+            // The replaced frame has been released.
+            Assert.Throws<ArgumentException>(() => first.Width);
         }
 
         [Fact]
@@ -170,14 +177,15 @@ namespace ViewSign_Console.Tests
         {
             Monitor monitor = Open();
 
-            // Left edge, too narrow: the right edge stays and the width goes up to 400.
-            Rectangle side = Sizing(monitor, 1, Rectangle.FromLTRB(500, 100, 700, 500));
-            Assert.Equal(Rectangle.FromLTRB(300, 100, 700, 100 + RatioHeight(monitor, 400, PEN)), side);
-
             // Top edge, too low: the bottom stays, the height goes up to 300 and the width follows.
             Rectangle top = Sizing(monitor, 3, Rectangle.FromLTRB(100, 400, 900, 500));
             int width = (300 - Margin(monitor).Height) * PEN.Width / PEN.Height + Margin(monitor).Width;
             Assert.Equal(Rectangle.FromLTRB(100, 200, 100 + width, 500), top);
+
+            // Left edge, too narrow: the right edge stays. At 400 wide the ratio gives less than
+            // 300 high, so the 300 minimum height leads, as on the top edge.
+            Rectangle side = Sizing(monitor, 1, Rectangle.FromLTRB(500, 100, 700, 500));
+            Assert.Equal(Rectangle.FromLTRB(700 - width, 100, 700, 400), side);
 
             // Top-left corner: the bottom-right corner stays and the width leads.
             Rectangle corner = Sizing(monitor, 4, Rectangle.FromLTRB(100, 100, 1100, 900));
