@@ -165,8 +165,7 @@ namespace ViewSign_Console
         {
             if (WM_SIZING == message.Msg)
             {
-                RECT rc = new RECT();
-                rc = (RECT)Marshal.PtrToStructure(message.LParam, typeof(RECT));
+                RECT rc = (RECT)Marshal.PtrToStructure(message.LParam, typeof(RECT));
 
                 bool bResizeLeft = true;
                 bool bResizeTop = true;
@@ -485,16 +484,16 @@ namespace ViewSign_Console
                     System.Threading.Thread.Sleep(200);
 
                     Point ptSplit = new Point();
-                    inputs[0].Data.Mouse.X = (int)ptSplit.X;
-                    inputs[0].Data.Mouse.Y = (int)ptSplit.Y;
+                    inputs[0].Data.Mouse.X = ptSplit.X;
+                    inputs[0].Data.Mouse.Y = ptSplit.Y;
                     inputs[0].Data.Mouse.Flags = 0x0002;
 
-                    inputs[1].Data.Mouse.X = (int)ptSplit.X;
-                    inputs[1].Data.Mouse.Y = (int)ptSplit.Y;
+                    inputs[1].Data.Mouse.X = ptSplit.X;
+                    inputs[1].Data.Mouse.Y = ptSplit.Y;
                     inputs[1].Data.Mouse.Flags = 0x0001;
 
-                    inputs[2].Data.Mouse.X = (int)ptSplit.X;
-                    inputs[2].Data.Mouse.Y = (int)ptSplit.Y;
+                    inputs[2].Data.Mouse.X = ptSplit.X;
+                    inputs[2].Data.Mouse.Y = ptSplit.Y;
                     inputs[2].Data.Mouse.Flags = 0x0004;
 
                     // The cursor jumps to the target, the inputs are sent, and then the cursor
