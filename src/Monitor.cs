@@ -76,7 +76,7 @@ namespace ViewSign_Console
 
         private const int TOTAL_MOUSE_INPUT = 3;
         private Point m_ptClick = new Point();
-        private object m_bMouseLock = new object();
+        private object m_MouseLock = new object();
         private volatile bool m_bEventSending = false;
 
         /// <summary>
@@ -383,7 +383,7 @@ namespace ViewSign_Console
             {
                 // This shares the lock with SendMouseEventThread so a capture and a forwarded
                 // click never run at the same time.
-                lock (m_bMouseLock)
+                lock (m_MouseLock)
                 {
                     // 自PC側に関してはプレビュー画面に表示されるだけで業務を妨げる必要がないため、こちらはタイマーで制御
                     var bmp = new Bitmap(m_rectPenDisp.Width, m_rectPenDisp.Height);
@@ -463,7 +463,7 @@ namespace ViewSign_Console
         {
             try
             {
-                lock (m_bMouseLock)
+                lock (m_MouseLock)
                 {
                     // クリックイベントを実行する前に、マウスカーソルを退避
                     Point ptClickArea = new Point();
@@ -483,17 +483,17 @@ namespace ViewSign_Console
                     // cannot start until the click sequence has finished.
                     System.Threading.Thread.Sleep(200);
 
-                    Point ptSplit = new Point();
-                    inputs[0].Data.Mouse.X = ptSplit.X;
-                    inputs[0].Data.Mouse.Y = ptSplit.Y;
+                    Point ptMove = new Point();
+                    inputs[0].Data.Mouse.X = ptMove.X;
+                    inputs[0].Data.Mouse.Y = ptMove.Y;
                     inputs[0].Data.Mouse.Flags = 0x0002;
 
-                    inputs[1].Data.Mouse.X = ptSplit.X;
-                    inputs[1].Data.Mouse.Y = ptSplit.Y;
+                    inputs[1].Data.Mouse.X = ptMove.X;
+                    inputs[1].Data.Mouse.Y = ptMove.Y;
                     inputs[1].Data.Mouse.Flags = 0x0001;
 
-                    inputs[2].Data.Mouse.X = ptSplit.X;
-                    inputs[2].Data.Mouse.Y = ptSplit.Y;
+                    inputs[2].Data.Mouse.X = ptMove.X;
+                    inputs[2].Data.Mouse.Y = ptMove.Y;
                     inputs[2].Data.Mouse.Flags = 0x0004;
 
                     // The cursor jumps to the target, the inputs are sent, and then the cursor
@@ -609,14 +609,14 @@ namespace ViewSign_Console
             }
         }
 
-        private volatile bool m_bSatrtMoving = false;
+        private volatile bool m_bStartMoving = false;
         private Point m_ptStartMove;
 
         private void pictureBox_Title_MouseDown(object sender, MouseEventArgs e)
         {
             try
             {
-                m_bSatrtMoving = true;
+                m_bStartMoving = true;
                 // The negated grab point, less the title box's position in the form, is stored so
                 // that MouseMove can add it to the screen cursor position to get the new Location.
                 m_ptStartMove = new Point(-e.X - pictureBox_Title.Left, -e.Y - pictureBox_Title.Top);
@@ -633,7 +633,7 @@ namespace ViewSign_Console
             {
                 // The window moves only while the left button is held after a press on the title
                 // bar.
-                if (m_bSatrtMoving && e.Button == MouseButtons.Left)
+                if (m_bStartMoving && e.Button == MouseButtons.Left)
                 {
                     Point p = MousePosition;
                     p.Offset(m_ptStartMove.X, m_ptStartMove.Y);
@@ -650,7 +650,7 @@ namespace ViewSign_Console
         {
             try
             {
-                m_bSatrtMoving = false;
+                m_bStartMoving = false;
             }
             catch (Exception exc)
             {
